@@ -19,6 +19,11 @@ namespace talrerel
         /// <summary>
         /// Integration is inactive and configuration is fundamentally broken.
         /// </summary>
-        FatalConfigurationErrors = 2
+        FatalConfigurationErrors = 2,
+
+        /// <summary>
+        /// No status has been computed yet; sets no flag.
+        /// </summary>
+        Pending = 0
     }
 }

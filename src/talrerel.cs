@@ -477,14 +477,14 @@ namespace talrerel
 				return;
 			}
 
-			// Validity picks the base status: Pending when valid, Error otherwise.
+			// Validity picks the base status: Pending when valid, FatalConfigurationErrors otherwise.
 			IntegrationStatus status = IsValid(vault ?? PermanentVault) 
 				? IntegrationStatus.Pending
-				: IntegrationStatus.Error;
+				: IntegrationStatus.FatalConfigurationErrors;
 
 			if (Configuration?.Enabled ?? false)
 			{
-				// The Active flag is combined in, giving Pending|Active or Error|Active while
+				// The Active flag is combined in, giving Active or FatalConfigurationErrors|Active while
 				// enabled.
 				status |= IntegrationStatus.Active;
 			}
