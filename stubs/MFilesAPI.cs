@@ -132,8 +132,6 @@ namespace MFilesAPI
 	{
 		public int ID { get; set; }
 
-		public string Name { get; set; }
-
 		public List<PropertyValue> FilterValues { get; set; } = new List<PropertyValue>();
 
 		public List<ViewGroupingLevel> Levels { get; set; } = new List<ViewGroupingLevel>();
