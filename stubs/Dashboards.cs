@@ -43,6 +43,9 @@ namespace MFiles.VAF.Configuration.Domain.Dashboards
 				fragment.WriteTo(writer);
 			return output.ToString();
 		}
+
+		internal static string ToCss(Dictionary<string, string> styles)
+			=> string.Join(";", styles.Select(kvp => kvp.Key + ": " + kvp.Value));
 	}
 
 	/// <summary>
@@ -70,7 +73,7 @@ namespace MFiles.VAF.Configuration.Domain.Dashboards
 				styles["background-position"] = "left center";
 				styles["padding-left"] = "20px";
 			}
-			return string.Join(";", styles.Select(kvp => kvp.Key + ": " + kvp.Value));
+			return DashboardHelper.ToCss(styles);
 		}
 
 		protected abstract XmlDocumentFragment GenerateXmlDocumentFragment(XmlDocument xml);
@@ -162,7 +165,7 @@ namespace MFiles.VAF.Configuration.Domain.Dashboards
 					bool header = cell.CellType == DashboardTableCellType.Header;
 					var element = (XmlElement)tr.AppendChild(xml.CreateElement(header ? "th" : "td"));
 					if (header && cell.HeaderStyles.Any())
-						element.SetAttribute("style", string.Join(";", cell.HeaderStyles.Select(kvp => kvp.Key + ": " + kvp.Value)));
+						element.SetAttribute("style", DashboardHelper.ToCss(cell.HeaderStyles));
 					if (cell.Content != null)
 						element.AppendChild(cell.Content.GetXmlFragment(xml));
 					element.IsEmpty = false;
@@ -215,7 +218,7 @@ namespace MFiles.VAF.Extensions.Dashboards
 			{
 				var inner = (XmlElement)panel.AppendChild(xml.CreateElement("div"));
 				if (this.InnerContentStyles.Any())
-					inner.SetAttribute("style", string.Join(";", this.InnerContentStyles.Select(kvp => kvp.Key + ": " + kvp.Value)));
+					inner.SetAttribute("style", DashboardHelper.ToCss(this.InnerContentStyles));
 				inner.AppendChild(this.InnerContent.GetXmlFragment(xml));
 				inner.IsEmpty = false;
 			}
