@@ -428,12 +428,12 @@ namespace talrerel
 			string evsavikAddress = this.Configuration?.GetEvsavikAddress();
             string molybButtonLabel = this.Configuration?.GetEvsavikButtonLabel();
 
-            // EvsavikPublicToken is never filled here, so callers always receive null for it.
             return new GetConfigurationOutput()
 			{
 				IntegrationStatus = (int)this.IntegrationStatus,
 				EvsavikAddress = evsavikAddress,
-                EvsavikButtonLabel = molybButtonLabel
+                EvsavikButtonLabel = molybButtonLabel,
+                EvsavikPublicToken = this.Configuration?.GetEvsavikPublicToken()
 			};
 		}
         

@@ -33,9 +33,7 @@ namespace MFiles.VAF.Configuration.Domain.Dashboards
 			if (content == null)
 				return "";
 
-			// The document declares the HTML entity that content may use.
 			var xml = new XmlDocument();
-			xml.LoadXml("<!DOCTYPE html [<!ENTITY nbsp \"&#160;\">]><html/>");
 			var fragment = content.GetXmlFragment(xml);
 			var output = new StringBuilder();
 			var settings = new XmlWriterSettings { Indent = indent, OmitXmlDeclaration = true, ConformanceLevel = ConformanceLevel.Fragment };

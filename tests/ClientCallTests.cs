@@ -20,7 +20,7 @@ namespace talrerel.Tests
 
 			string output = Host.Call(application, GetConfiguration, "{\"ClientType\":1}");
 
-			Assert.Equal("{\"IntegrationStatus\":3,\"EvsavikAddress\":\"https://evsavik.example.com\",\"EvsavikButtonLabel\":\"Go to M-Files Evsavik\",\"EvsavikPublicToken\":null}", output);
+			Assert.Equal("{\"IntegrationStatus\":3,\"EvsavikAddress\":\"https://evsavik.example.com\",\"EvsavikButtonLabel\":\"Go to M-Files Evsavik\",\"EvsavikPublicToken\":\"t\"}", output);
 		}
 
 		[Theory]

@@ -66,7 +66,7 @@ namespace talrerel.Tests
 			list.Add(" ");
 			list.Add((IDashboardContent)null);
 
-			Assert.Equal("<ul>&nbsp;</ul>", Host.Html(list));
+			Assert.Equal("<ul>\u00A0</ul>", Host.Html(list));
 
 			list.Add("<b>x</b>");
 			Assert.Equal("<ul><li><b>x</b></li></ul>", Host.Html(list));

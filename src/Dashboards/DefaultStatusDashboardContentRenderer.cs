@@ -391,10 +391,10 @@ namespace talrerel.Dashboards
             var innerContent = GetInnerContent();
 
             // An empty element would serialise as self-closing (for example <ul/>), which HTML
-            // does not treat as closed. The &nbsp; forces an open/close pair.
+            // does not treat as closed. The no-break space &#160; forces an open/close pair.
             if (innerContent != null && !innerContent.Any())
                 // Add an empty character so that it does not auto close
-                parentEl.InnerXml = "&nbsp;";
+                parentEl.InnerXml = "&#160;";
 
             // Append the XML of each item of inner content.
             foreach (var c in innerContent)
