@@ -589,7 +589,7 @@ namespace talrerel
 			{
 				var parsedFolderDefs = JArray.Parse(input.FolderDefs);
 				// When Environment is 2, the array is reversed before the loop so that the front
-				// insertion at 594 cancels it out. For any other value, the list comes out
+				// insertion below cancels it out. For any other value, the list comes out
 				// reversed.
 				if (input.Environment == 2)
 					parsedFolderDefs = new JArray(parsedFolderDefs.Reverse());
@@ -602,7 +602,7 @@ namespace talrerel
 						continue;
 
 					FolderDef folderDef = null;
-					// A missing "type" or "data" path throws here. The catch at 599 then returns
+					// A missing "type" or "data" path throws here. The catch below then returns
 					// whatever folders were added before the bad entry, so a partial list is
 					// possible.
 					switch (folderDefJson["type"].Value<int>())
@@ -618,7 +618,7 @@ namespace talrerel
 						case 3:
 							// Property folders are kept only when the typed value is a JObject
 							// whose "type" is 9. Any other entry leaves folderDef null and is
-							// dropped at 593.
+							// dropped below.
 							if (folderDefJson["data"]["property_folder"]["typed_value"] is JObject typedValueJson
 								&& 9 == typedValueJson["type"].Value<int>())
 							{
