@@ -425,14 +425,12 @@ namespace talrerel
 		{
 			// The client type is only logged. It does not change the output.
 			Logger?.Trace($"Configuration request received from user {env.CurrentUserID} with client type {input?.ClientType?.ToString() ?? "Unknown"}");
-			string evsavikAddress = this.Configuration?.GetEvsavikAddress();
-            string molybButtonLabel = this.Configuration?.GetEvsavikButtonLabel();
 
             return new GetConfigurationOutput()
 			{
 				IntegrationStatus = (int)this.IntegrationStatus,
-				EvsavikAddress = evsavikAddress,
-                EvsavikButtonLabel = molybButtonLabel,
+				EvsavikAddress = this.Configuration?.GetEvsavikAddress(),
+                EvsavikButtonLabel = this.Configuration?.GetEvsavikButtonLabel(),
                 EvsavikPublicToken = this.Configuration?.GetEvsavikPublicToken()
 			};
 		}
