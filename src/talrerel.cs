@@ -261,7 +261,7 @@ namespace talrerel
                     yield return new ValidationFinding(ValidationFindingType.Error,
 						"EvsavikButtonLabel", Resources.Validation.Configuration_EvsavikButtonLabel_Invalid);
                 }
-				else if (EvsavikButtonLabel.Count() > 50)
+				else if (EvsavikButtonLabel.Length > 50)
 				{
 					yield return new ValidationFinding(ValidationFindingType.Error,
 						"EvsavikButtonLabel", Resources.Validation.Configuration_EvsavikButtonLabel_TooLong);
@@ -618,7 +618,7 @@ namespace talrerel
 							// whose "type" is 9. Any other entry leaves folderDef null and is
 							// dropped below.
 							if (folderDefJson["data"]["property_folder"]["typed_value"] is JObject typedValueJson
-								&& 9 == typedValueJson["type"].Value<int>())
+								&& (int)MFDataType.MFDatatypeLookup == typedValueJson["type"].Value<int>())
 							{
 								var typedValue = new TypedValue();
 
