@@ -17,16 +17,16 @@ namespace talrerel
             List<ValueOption> options =  new List<ValueOption>();
 
 
-            var objecttypes = ((IVault)context.Vault).ObjectTypeOperations.GetObjectTypesAdmin();
-            foreach (ObjTypeAdmin othAdmin in objecttypes)
+            var objectTypes = context.Vault.ObjectTypeOperations.GetObjectTypesAdmin();
+            foreach (ObjTypeAdmin objTypeAdmin in objectTypes)
             {
                 // External types are skipped as well as built-ins.
-                if (!othAdmin.ObjectType.External && !excludedObjectTypes.Contains(othAdmin.ObjectType.ID))
+                if (!objTypeAdmin.ObjectType.External && !excludedObjectTypes.Contains(objTypeAdmin.ObjectType.ID))
                 {
                     options.Add(new ValueOption
                     {
-                        Label = othAdmin.ObjectType.NameSingular,
-                        Value = othAdmin.ObjectType.GUID,
+                        Label = objTypeAdmin.ObjectType.NameSingular,
+                        Value = objTypeAdmin.ObjectType.GUID,
                     });
                 }
             }
