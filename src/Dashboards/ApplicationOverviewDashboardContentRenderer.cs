@@ -123,14 +123,14 @@ namespace talrerel.Dashboards
             // shape returns the base panel unchanged.
             if (dashboardPanelEx.InnerContent is DashboardContentCollection collection)
             {
-                if (collection.FirstOrDefault() is DashboardTable panel)
+                if (collection.FirstOrDefault() is DashboardTable table)
                 {
-                    this.AddIntegrationStatus(ref panel);
+                    this.AddIntegrationStatus(ref table);
                     // The address row is shown only for an enabled configuration; a null
                     // application or configuration counts as disabled.
                     if (this.VaultApplication?.Configuration?.Enabled == true)
                     {
-                        this.AddEvsavikAddress(ref panel);
+                        this.AddEvsavikAddress(ref table);
                     }
                 }
             }
