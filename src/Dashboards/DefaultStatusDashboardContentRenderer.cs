@@ -107,7 +107,7 @@ namespace talrerel.Dashboards
             // The heading comes before the list so it renders above the findings.
             yield return ResourceStringToDashboardCustomContentEx(Resources.Dashboard.Common_ConfigurationStatus);
 
-            var findingValidatorShim = new UnorderedListDashboardContent();
+            var findingList = new UnorderedListDashboardContent();
 
             // Both arguments are null, so the validator falls back to its own vault and
             // configuration defaults.
@@ -115,7 +115,7 @@ namespace talrerel.Dashboards
             {
                 // Each entry is built with its own <li> and the description is escaped, so finding
                 // text cannot inject markup.
-                var findingValidatorShimEntry =
+                var findingEntry =
                     new DashboardCustomContentEx($"<li>{f.Description.EscapeXmlForDashboard()}</li>");
 
                 switch (f.Type)
@@ -125,40 +125,40 @@ namespace talrerel.Dashboards
                     case ValidationFindingType.Exception:
                         // The icon is an inline SVG data URI: the SVG text as UTF-8 bytes, base64
                         // encoded.
-                        findingValidatorShimEntry.Icon =
+                        findingEntry.Icon =
                             $"data:image/svg+xml;base64,{Convert.ToBase64String(Resources.Icons.Error.ToBytes(Encoding.UTF8))}";
-                        findingValidatorShimEntry.Styles.AddOrUpdate("color", Resources.Colours.Error);
+                        findingEntry.Styles.AddOrUpdate("color", Resources.Colours.Error);
                         break;
                     case ValidationFindingType.Warning:
-                        findingValidatorShimEntry.Icon =
+                        findingEntry.Icon =
                             $"data:image/svg+xml;base64,{Convert.ToBase64String(Resources.Icons.Warning.ToBytes(Encoding.UTF8))}";
                         // NB: No colour, "it's a warning not enough" to escalate to orange and get everyone touchy.
                         break;
                     case ValidationFindingType.Hint:
                     case ValidationFindingType.Success:
-                        findingValidatorShimEntry.Icon =
+                        findingEntry.Icon =
                             $"data:image/svg+xml;base64,{Convert.ToBase64String(Resources.Icons.OK.ToBytes(Encoding.UTF8))}";
                         // NB: No colour, do we really need to make this green.
                         break;
                     // Any other finding type gets the unknown icon and no colour.
                     default:
-                        findingValidatorShimEntry.Icon =
+                        findingEntry.Icon =
                             $"data:image/svg+xml;base64,{Convert.ToBase64String(Resources.Icons.Unknown.ToBytes(Encoding.UTF8))}";
                         break;
                 }
 
                 // This adds straight to InnerContent, not through Add, because Add would wrap the
                 // existing <li> in a second <li>.
-                findingValidatorShim.InnerContent.Add(findingValidatorShimEntry);
+                findingList.InnerContent.Add(findingEntry);
 
             }
 
             // Bullets are hidden because each entry's icon marks the item. The extra padding
             // leaves room for that icon.
-            findingValidatorShim.Styles.Add("list-style-type", "none");
-            findingValidatorShim.Styles.Add("padding-left", "25px");
+            findingList.Styles.Add("list-style-type", "none");
+            findingList.Styles.Add("padding-left", "25px");
 
-            yield return findingValidatorShim;
+            yield return findingList;
         }
 
         /// <summary>
@@ -203,9 +203,8 @@ namespace talrerel.Dashboards
             // it.
             Dictionary<string, string> styles = base.Styles;
 
-            var icon = this.Icon;
             // Padding is only added when an icon is set, to keep the text clear of the icon.
-            if (icon != null)
+            if (this.Icon != null)
                 styles.AddOrUpdate("padding-left", "20px");
 
             return string.Join(";", styles.Select(kvp => kvp.Key + ": " + kvp.Value));
@@ -252,8 +251,7 @@ namespace talrerel.Dashboards
         {
             Dictionary<string, string> styles = base.Styles;
 
-            var icon = this.Icon;
-            if (icon != null)
+            if (this.Icon != null)
                 styles.AddOrUpdate("padding-left", "20px");
 
             return string.Join(";", styles.Select(kvp => kvp.Key + ": " + kvp.Value));
